@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+namespace Prisavia.Report
+{
+    public class Item
+    {
+        public string Name { get; set; }
+
+        public static List<Item> List(params string[] names)
+        {
+            return names.Select(n => new Item { Name = n }).ToList();
+        }
+    }
+
+    public class Person
+    {
+        public string Name { get; set; }
+        public int Age { get; set; }
+        public bool Done { get; set; }
+        public DateTime Born { get; set; }
+        public List<Item> Items { get; set; }
+    }
+
+    public class Order
+    {
+        public string No { get; set; }
+        public List<Item> Lines { get; set; }
+    }
+
+    public class ReportHelperTest
+    {
+        internal static readonly Person Ann = new Person { Name = "Ann", Age = 30, Done = true, Born = new DateTime(2020, 1, 2), Items = Item.List("a", "b", "c") };
+        internal static readonly Order Order1 = new Order { No = "O-1", Lines = Item.List("x", "y") };
+
+        /// <summary>Builds the report of a template saved as UTF-8, and reads it back as text.</summary>
+        private static string Build(string template, params object[] entities)
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(path, template);
+                return Encoding.UTF8.GetString(new ReportHelper().ReportBuild(path, entities).ToArray()).TrimStart('\uFEFF');
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void PlainMarkersReadTheFirstEntity()
+        {
+            Assert.Equal("<!-- note -->Hi Ann, Ann [] a-b !--", Build("<!-- note -->Hi --name--, --NAME-- [--Missing--] a-b !--", Ann, Order1));
+        }
+
+        [Fact]
+        public void MarkerSplitByWordRunsKeepsTheTagsBalanced()
+        {
+            Assert.Equal("<w:p><w:r><w:t>Ann</w:t></w:r><w:r><w:t></w:t></w:r></w:p>",
+                Build("<w:p><w:r><w:t>--</w:t></w:r><w:r><w:t>Name</w:t></w:r><w:r><w:t>--</w:t></w:r></w:p>", Ann));
+        }
+
+        [Fact]
+        public void TypeNamedMarkersAndFormulasReadThatEntity()
+        {
+            Assert.Equal("Ann x/y", Build("--Name-- --=Loop(Order.Lines,Name,-1,\"/\")--", Ann, Order1));
+        }
+
+        [Fact]
+        public void LoopListsFromStartForLength()
+        {
+            Assert.Equal("b/c", Build("--=Loop(Items,Name,2,2,\"/\")--", Ann));
+        }
+
+        [Fact]
+        public void InGivesThePositionsOfTheMatchedValues()
+        {
+            Assert.Equal("1 2", Build("--=In(Items,Name,{c,a,z})--", Ann));
+        }
+
+        [Fact]
+        public void IfContainsChoosesByTheListsValues()
+        {
+            Assert.Equal("yes|no", Build("--=IfContains(Items,Name,b,yes,no)--|--=IfContains(Items,Name,z,yes,no)--", Ann));
+        }
+
+        [Fact]
+        public void FormatUsesTheFormatString()
+        {
+            Assert.Equal("2020-01-02", Build("--=Format(Born,\"yyyy-MM-dd\")--", Ann));
+        }
+
+        [Fact]
+        public void IIFChoosesByTheCondition()
+        {
+            Assert.Equal("adult ok", Build("--=IIF(Age==30&&Name==Ann,\"adult ok\",minor)--", Ann));
+        }
+
+        [Fact]
+        public void ReportKeepsTheTemplatesEncoding()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "名字:--Name--", Encoding.Unicode);
+            byte[] report = new ReportHelper().ReportBuild(path, Ann).ToArray();
+            File.Delete(path);
+            Assert.Equal(Encoding.Unicode.GetPreamble().Concat(Encoding.Unicode.GetBytes("名字:Ann")), report);
+        }
+
+        [Fact]
+        public void MissingTemplateThrows()
+        {
+            Assert.Throws<FileNotFoundException>(() => new ReportHelper().ReportBuild(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), Ann));
+        }
+    }
+}
