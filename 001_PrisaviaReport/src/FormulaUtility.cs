@@ -42,7 +42,7 @@ namespace Prisavia.Report
 
         /// <summary>
         /// The property is taken from the first item's type, so every item must share that
-        /// property. An empty list throws here.
+        /// property. An empty list throws here, so callers look at the count first.
         /// </summary>
         private static PropertyInfo GetPrppertyName(string propertyName, IList datas)
         {
@@ -125,7 +125,7 @@ namespace Prisavia.Report
             {
                 bool isError = false;
                 PropertyInfo pInfo = null;
-                if (!isEmpty)
+                if (!isEmpty && datas.Count > 0)
                 {
                     pInfo = GetPrppertyName(propertyName, datas);
                     if (pInfo == null)

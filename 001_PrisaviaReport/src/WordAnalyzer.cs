@@ -234,7 +234,7 @@ namespace Prisavia.Report
             {
                 // Drops the enclosing parentheses. "loop(a,b)" gives "a,b".
                 string parms = func.Substring(startBracketIndex + 1, func.Length - startBracketIndex - 2);
-                object[] parmObjs = null;
+                object[] parmObjs = new object[0];
                 //target table object
                 object targetFirst = null;
                 switch (methodName.ToLower())
@@ -257,9 +257,8 @@ namespace Prisavia.Report
                     default:
                         break;
                 }
-                // An unknown name still reaches InvokeMethod with null parms. The resulting
-                // exception text, like any other, is returned as report output instead of being
-                // thrown.
+                // An unknown name reaches InvokeMethod with no parms, which finds no method for it.
+                // Any exception text is returned as report output instead of being thrown.
                 return InvokeMethod(methodName,targetFirst, parmObjs);
             }
             catch (Exception ex)
@@ -287,7 +286,9 @@ namespace Prisavia.Report
 
         private static string ProcessNestedMark(string func, object[] dataEntities)
         {
-            return string.Empty;
+            string[] nameSplit = null;
+            object targetFirst = GetTargetObject(func, dataEntities, ref nameSplit);
+            return GetLastTargetObject(nameSplit, targetFirst) + string.Empty;
         }
 
         private static object[] AnalyseLoop(string parmsSttring, object[] dataEntities, ref object targetFirst)

@@ -33,6 +33,7 @@ namespace Prisavia.Report
         [InlineData("=IfContains(Items,Name,b)", "IfContains 公式的参数设置不对!")]
         [InlineData("=Format(Born)", "Format 公式的参数设置不对!")]
         [InlineData("=f(Name)", "空的方法名称!")]
+        [InlineData("Order.Lines.Count", "2")]
         public void FormulaGivesItsValueOrItsMessage(string marker, string expected)
         {
             Assert.Equal(expected, WordAnalyzer.WordAnalyseAndExecute(marker, new object[] { ReportHelperTest.Ann, ReportHelperTest.Order1 }));

@@ -68,7 +68,7 @@ namespace Prisavia.Report
         [Fact]
         public void TypeNamedMarkersAndFormulasReadThatEntity()
         {
-            Assert.Equal("Ann x/y", Build("--Name-- --=Loop(Order.Lines,Name,-1,\"/\")--", Ann, Order1));
+            Assert.Equal("Ann O-1 x/y", Build("--Name-- --Order.No-- --=Loop(Order.Lines,Name,-1,\"/\")--", Ann, Order1));
         }
 
         [Fact]
@@ -115,6 +115,13 @@ namespace Prisavia.Report
         public void MissingTemplateThrows()
         {
             Assert.Throws<FileNotFoundException>(() => new ReportHelper().ReportBuild(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), Ann));
+        }
+
+        [Fact]
+        public void UnknownFormulaAndEmptyLoopGiveTheirValues()
+        {
+            Person nobody = new Person { Name = "Bob", Items = Item.List() };
+            Assert.Equal("[公式 Foo 不存在!][]", Build("[--=Foo(Name)--][--=Loop(Items,Name)--]", nobody));
         }
     }
 }
