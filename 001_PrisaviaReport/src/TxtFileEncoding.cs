@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Text;
 
@@ -30,7 +31,7 @@ namespace Prisavia.Report
             fs.Seek(0, SeekOrigin.Begin);
             byte[] data = new BinaryReader(fs).ReadBytes((int)fs.Length);
             byte[] head = new byte[3];
-            System.Array.Copy(data, head, System.Math.Min(data.Length, 3));
+            Array.Copy(data, head, Math.Min(data.Length, 3));
             Encoding encoding = GetEncoding(null, head[0], head[1], head[2]);
             if (encoding != null)
                 return encoding;
