@@ -4,6 +4,7 @@
 set -e
 PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-9000}
+PATH=$PATH:/usr/sbin # nginx is in /usr/sbin, which a plain user's PATH lacks
 here=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$here/ReportHelperDemo.csproj" -nologo -v q
 run=$(mktemp -d)
