@@ -201,7 +201,7 @@ namespace Prisavia.Report
                     {
                         // The comparison uses Equals against a string, so parentItems must hold
                         // strings to ever match.
-                        if (parentItems[i].Equals(tmp.ToString() ?? ""))
+                        if (parentItems[i].Equals((tmp ?? "").ToString()))
                             lstIndex.Add(i + 1);
                     }
                 }
@@ -257,7 +257,7 @@ namespace Prisavia.Report
                     v = pInfo.GetValue(ob, null);
                 }
                 // Stops at the first item whose string form equals content.
-                if (content.Equals(v.ToString() ?? ""))
+                if (content.Equals((v ?? "").ToString()))
                 {
                     ret = strForTrue;
                     break;

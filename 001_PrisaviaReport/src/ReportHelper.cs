@@ -49,14 +49,13 @@ namespace Prisavia.Report
             StreamReader sr = new StreamReader(input, encode);
 
             MemoryStream resultStream = new MemoryStream(1024);
-            StreamWriter sw2 = new StreamWriter(resultStream, encode);
+            StreamWriter sw2 = new StreamWriter(resultStream, encode, 1024, true);
 
             CreateReport(dataEntities, sr, sw2);
             sw2.Flush();
-            // Closing the writer also closes resultStream, so the caller gets a closed
-            // MemoryStream. Only members that still work after closing, such as ToArray, can be
-            // used on it.
+            // The writer leaves resultStream open, and the caller reads it from its start.
             sw2.Close();
+            resultStream.Position = 0;
             sr.Close();
             return resultStream;
         }
@@ -128,9 +127,9 @@ namespace Prisavia.Report
                 }
                 else if (code == '-')
                 {
-                    // Two characters are read ahead. "->" passes through, "--" is skipped, and "-"
-                    // plus anything else is copied as it is.
-                    string tmp = GetString(sr, 2);
+                    // Two characters are read ahead when the next is '-', else one. "->" passes
+                    // through, "--" is skipped, and "-" plus anything else is copied as it is.
+                    string tmp = GetString(sr, sr.Peek() == '-' ? 2 : 1);
                     //1.tmp是 -> ,则原样输出
                     if (tmp == "->")
                     {

@@ -272,7 +272,7 @@ namespace Prisavia.Report
             Type type = typeof(FormulaUtility);
             // The overload is chosen by the exact runtime types of the arguments, so argument
             // order and count must match a FormulaUtility signature.
-            System.Reflection.MethodInfo method = type.GetMethod(methodName, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public, null, GetTypes(parms), null);
+            System.Reflection.MethodInfo method = type.GetMethod(methodName, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.IgnoreCase, null, GetTypes(parms), null);
             if (method == null)
                 return "公式 " + methodName + " 不存在!";
             object result = method.Invoke(null, parms);
@@ -497,7 +497,8 @@ namespace Prisavia.Report
             //数值类型
             Type dataType = dataSource.GetType();
             bool isSimpleType = dataType.IsValueType;
-            // Value types parse the literal with their own TryParse and compare typed values.
+            // Value types parse the literal with their own TryParse, and enums with Enum.Parse, and
+            // compare typed values.
             // Everything else compares as strings, ordinally by culture.
             if (isSimpleType)
             {
@@ -518,6 +519,8 @@ namespace Prisavia.Report
                     else
                         throw new Exception("条件表达式不正确!");
                 }
+                else if (dataType.IsEnum)
+                    compareResult = CompareTo(dataSource, Enum.Parse(dataType, target));
             }
             //string type,others type is error
             else

@@ -23,6 +23,7 @@ namespace Prisavia.Report
         public int Age { get; set; }
         public bool Done { get; set; }
         public DateTime Born { get; set; }
+        public DayOfWeek Day { get; set; }
         public List<Item> Items { get; set; }
     }
 
@@ -56,6 +57,7 @@ namespace Prisavia.Report
         public void PlainMarkersReadTheFirstEntity()
         {
             Assert.Equal("<!-- note -->Hi Ann, Ann [] a-b !--", Build("<!-- note -->Hi --name--, --NAME-- [--Missing--] a-b !--", Ann, Order1));
+            Assert.Equal("a-bAnn", Build("a-b--Name--", Ann));
         }
 
         [Fact]
@@ -75,18 +77,23 @@ namespace Prisavia.Report
         public void LoopListsFromStartForLength()
         {
             Assert.Equal("b/c", Build("--=Loop(Items,Name,2,2,\"/\")--", Ann));
+            Assert.Equal("a/b/c", Build("--=loop(Items,Name,-1,\"/\")--", Ann));
         }
 
         [Fact]
         public void InGivesThePositionsOfTheMatchedValues()
         {
             Assert.Equal("1 2", Build("--=In(Items,Name,{c,a,z})--", Ann));
+            Person gaps = new Person { Items = new List<Item> { new Item { Name = "a" }, new Item() } };
+            Assert.Equal("2", Build("--=In(Items,Name,{z,a})--", gaps));
         }
 
         [Fact]
         public void IfContainsChoosesByTheListsValues()
         {
             Assert.Equal("yes|no", Build("--=IfContains(Items,Name,b,yes,no)--|--=IfContains(Items,Name,z,yes,no)--", Ann));
+            Person gaps = new Person { Items = new List<Item> { new Item(), new Item { Name = "b" } } };
+            Assert.Equal("yes|no", Build("--=IfContains(Items,Name,b,yes,no)--|--=IfContains(Items,Name,z,yes,no)--", gaps));
         }
 
         [Fact]
@@ -99,6 +106,7 @@ namespace Prisavia.Report
         public void IIFChoosesByTheCondition()
         {
             Assert.Equal("adult ok", Build("--=IIF(Age==30&&Name==Ann,\"adult ok\",minor)--", Ann));
+            Assert.Equal("no yes", Build("--=IIF(Day==Monday,yes,no)-- --=iif(Day!=Monday,yes,no)--", Ann));
         }
 
         [Fact]
@@ -106,9 +114,10 @@ namespace Prisavia.Report
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "名字:--Name--", Encoding.Unicode);
-            byte[] report = new ReportHelper().ReportBuild(path, Ann).ToArray();
+            MemoryStream stream = new ReportHelper().ReportBuild(path, Ann);
             File.Delete(path);
-            Assert.Equal(Encoding.Unicode.GetPreamble().Concat(Encoding.Unicode.GetBytes("名字:Ann")), report);
+            Assert.Equal(Encoding.Unicode.GetPreamble().Concat(Encoding.Unicode.GetBytes("名字:Ann")), stream.ToArray());
+            Assert.Equal("名字:Ann", new StreamReader(stream, Encoding.Unicode).ReadToEnd());
         }
 
         [Fact]
