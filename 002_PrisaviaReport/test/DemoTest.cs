@@ -14,17 +14,20 @@ namespace Prisavia.Report
 {
     public class DemoTest
     {
-        [Fact]
-        public void ButtonAnswersWithTheHealthReport()
+        [Theory]
+        [InlineData("/")]
+        [InlineData("/demo/")]
+        public void ButtonAnswersWithTheHealthReport(string appPath)
         {
             ProcessStartInfo info = new ProcessStartInfo("bash", Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../003_ReportHelperDemo/start.sh")));
             info.UseShellExecute = false;
             info.EnvironmentVariables["PORT"] = "18080";
             info.EnvironmentVariables["FASTCGI_PORT"] = "19000";
+            info.EnvironmentVariables["APP_PATH"] = appPath;
             Process demo = Process.Start(info);
             try
             {
-                string url = "http://127.0.0.1:18080/_Default.aspx";
+                string url = "http://127.0.0.1:18080" + appPath + "_Default.aspx";
                 WebClient client = new WebClient { Encoding = Encoding.UTF8 };
                 string page = null;
                 for (int i = 0; page == null; i++)

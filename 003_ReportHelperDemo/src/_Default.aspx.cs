@@ -120,7 +120,7 @@ namespace ReportHelperDemo
             // The template is looked up under the application root on disk. The anonymous object's
             // property names (id001…id024) are what the template is matched against, so renaming a
             // variable changes the output.
-            MemoryStream stream = reportHelper.ReportBuild(Server.MapPath(HttpContext.Current.Request.ApplicationPath) + "居民健康档案.xml", report001);
+            MemoryStream stream = reportHelper.ReportBuild(Path.Combine(Server.MapPath(HttpContext.Current.Request.ApplicationPath), "居民健康档案.xml"), report001);
 
             Response.BinaryWrite(stream.ToArray());
             Response.Flush();
