@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds the demo and serves it on http://127.0.0.1:$PORT$APP_PATH_Default.aspx (PORT 8080 and
+# Builds the demo and serves it on http://127.0.0.1:$PORT${APP_PATH}_Default.aspx (PORT 8080 and
 # APP_PATH / by default): fastcgi-mono-server4 on 127.0.0.1:$FASTCGI_PORT behind nginx. Stopping
 # this script stops both.
 set -e

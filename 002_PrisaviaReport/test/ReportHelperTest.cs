@@ -84,7 +84,7 @@ namespace Prisavia.Report
         public void InGivesThePositionsOfTheMatchedValues()
         {
             Assert.Equal("1 2", Build("--=In(Items,Name,{c,a,z})--", Ann));
-            Person gaps = new Person { Items = new List<Item> { new Item { Name = "a" }, new Item() } };
+            Person gaps = new Person { Items = Item.List("a", null) };
             Assert.Equal("2", Build("--=In(Items,Name,{z,a})--", gaps));
         }
 
@@ -92,7 +92,7 @@ namespace Prisavia.Report
         public void IfContainsChoosesByTheListsValues()
         {
             Assert.Equal("yes|no", Build("--=IfContains(Items,Name,b,yes,no)--|--=IfContains(Items,Name,z,yes,no)--", Ann));
-            Person gaps = new Person { Items = new List<Item> { new Item(), new Item { Name = "b" } } };
+            Person gaps = new Person { Items = Item.List(null, "b") };
             Assert.Equal("yes|no", Build("--=IfContains(Items,Name,b,yes,no)--|--=IfContains(Items,Name,z,yes,no)--", gaps));
         }
 
