@@ -268,11 +268,11 @@ namespace Prisavia.Report
 
         /// <summary>
         /// Uses ToString(string) when the type has it, for example with "yyyy-MM-dd" on a DateTime.
-        /// Otherwise it falls back to plain ToString.
+        /// Otherwise it falls back to plain ToString, and a null target gives an empty string.
         /// </summary>
         public static string Format(object target, string formatString)
         {
-            var objType = target.GetType();
+            var objType = target == null ? null : target.GetType();
             if (objType != null)
             {
                 var method = objType.GetMethod("ToString", new Type[] { typeof(string) });

@@ -281,7 +281,8 @@ namespace Prisavia.Report
 
         private static Type[] GetTypes(object[] parms)
         {
-            return parms.Select(v => v.GetType()).ToArray();
+            // A null argument counts as object, so it still finds the overload that takes object.
+            return parms.Select(v => v == null ? typeof(object) : v.GetType()).ToArray();
         }
 
         private static string ProcessNestedMark(string func, object[] dataEntities)
@@ -443,7 +444,8 @@ namespace Prisavia.Report
             {
                 object dataTarget = GetLastTargetObject(nameSplit, targetFirst);
                 //10,20 or "abc"
-                return ComparerResult(dataTarget,GetUserMarkParameters(exprs[1]), comparerOperater);
+                // A null value compares as an empty string.
+                return ComparerResult(dataTarget ?? string.Empty,GetUserMarkParameters(exprs[1]), comparerOperater);
                 
             }
             else
@@ -725,7 +727,8 @@ namespace Prisavia.Report
             
             //加 1 则，不判断与该对象对应的实体类型名称
             int index = nameSplit.Length > 1 ? 1 : 0;
-            for (int i = index; i < nameSplit.Length; i++)
+            // A null on the way gives null, as GetValue gives an empty string for a null value.
+            for (int i = index; i < nameSplit.Length && nestTarget != null; i++)
             {
                 var pinfo = nestTarget.GetType().GetProperty(nameSplit[i], System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
                 if (pinfo == null)

@@ -110,6 +110,12 @@ namespace Prisavia.Report
         }
 
         [Fact]
+        public void NullValuesGiveBlanks()
+        {
+            Assert.Equal("[][no][][]", Build("[--=Format(Name,\"x\")--][--=IIF(Name==Ann,yes,no)--][--=In(Items,Name,{a})--][--Order.Lines.Count--]", new Person(), new Order()));
+        }
+
+        [Fact]
         public void ReportKeepsTheTemplatesEncoding()
         {
             string path = Path.GetTempFileName();
