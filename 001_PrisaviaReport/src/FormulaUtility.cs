@@ -41,13 +41,13 @@ namespace Prisavia.Report
         }
 
         /// <summary>
-        /// The property is taken from the first item's type, so every item must share that
-        /// property. An empty list throws here, so callers look at the count first.
+        /// The property is taken from the first non-null item's type, so every item must share
+        /// that property. An empty list throws here, so callers look at the count first.
         /// </summary>
         private static PropertyInfo GetPrppertyName(string propertyName, IList datas)
         {
             PropertyInfo ret = null;
-            Type objType = datas[0].GetType();
+            Type objType = datas.Cast<object>().First(v => v != null).GetType();
             ret = objType.GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.GetField);
             return ret;
         }
@@ -82,7 +82,7 @@ namespace Prisavia.Report
                 {
                     for (int i = index - 1; i < datas.Count && k < lenth; i++, k++)
                     {
-                        ret += pInfo.GetValue(datas[i], null) + splitString;
+                        ret += (datas[i] == null ? null : pInfo.GetValue(datas[i], null)) + splitString;
                     }
                 }
             }
@@ -193,7 +193,7 @@ namespace Prisavia.Report
                 {
                     var tmp = ob;
                     //means object value
-                    if (!is_object)
+                    if (!is_object && ob != null)
                     {
                         tmp = pInfo.GetValue(ob, null);
                     }
@@ -252,7 +252,7 @@ namespace Prisavia.Report
             {
                 var v = ob;
                 //means object value
-                if (!flag_object)
+                if (!flag_object && ob != null)
                 {
                     v = pInfo.GetValue(ob, null);
                 }

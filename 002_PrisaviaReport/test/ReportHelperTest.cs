@@ -78,13 +78,14 @@ namespace Prisavia.Report
         {
             Assert.Equal("b/c", Build("--=Loop(Items,Name,2,2,\"/\")--", Ann));
             Assert.Equal("a/b/c", Build("--=loop(Items,Name,-1,\"/\")--", Ann));
+            Assert.Equal("/a", Build("--=Loop(Items,Name,-1,\"/\")--", new Person { Items = new List<Item> { null, new Item { Name = "a" } } }));
         }
 
         [Fact]
         public void InGivesThePositionsOfTheMatchedValues()
         {
             Assert.Equal("1 2", Build("--=In(Items,Name,{c,a,z})--", Ann));
-            Person gaps = new Person { Items = Item.List("a", null) };
+            Person gaps = new Person { Items = new List<Item> { null, new Item { Name = "a" }, new Item() } };
             Assert.Equal("2", Build("--=In(Items,Name,{z,a})--", gaps));
         }
 
@@ -92,7 +93,7 @@ namespace Prisavia.Report
         public void IfContainsChoosesByTheListsValues()
         {
             Assert.Equal("yes|no", Build("--=IfContains(Items,Name,b,yes,no)--|--=IfContains(Items,Name,z,yes,no)--", Ann));
-            Person gaps = new Person { Items = Item.List(null, "b") };
+            Person gaps = new Person { Items = new List<Item> { null, new Item(), new Item { Name = "b" } } };
             Assert.Equal("yes|no", Build("--=IfContains(Items,Name,b,yes,no)--|--=IfContains(Items,Name,z,yes,no)--", gaps));
         }
 
