@@ -19,7 +19,7 @@ namespace Prisavia.Report
         [InlineData("/demo/")]
         public void ButtonAnswersWithTheHealthReport(string appPath)
         {
-            ProcessStartInfo info = new ProcessStartInfo("bash", Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../003_ReportHelperDemo/start.sh")));
+            ProcessStartInfo info = new ProcessStartInfo("bash", Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../ReportHelperDemo/start.sh")));
             info.UseShellExecute = false;
             info.EnvironmentVariables["PORT"] = "18080";
             info.EnvironmentVariables["FASTCGI_PORT"] = "19000";
