@@ -46,10 +46,8 @@ namespace Prisavia.Report
         /// </summary>
         private static PropertyInfo GetPrppertyName(string propertyName, IList datas)
         {
-            PropertyInfo ret = null;
             Type objType = datas.Cast<object>().First(v => v != null).GetType();
-            ret = objType.GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.GetField);
-            return ret;
+            return objType.GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.GetField);
         }
         /// <summary>
         /// 显示集合类型数据

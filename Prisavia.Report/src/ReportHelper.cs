@@ -38,10 +38,9 @@ namespace Prisavia.Report
             // report.
             if (!File.Exists(templateAbsolutePath)) throw new FileNotFoundException("不存在指定的报表模板文件!");
 
-            Encoding encode = Encoding.Default;
             // Encoding.Default is only the fallback given to TxtFileEncoding.GetEncoding. The
             // output is written in the same encoding as the template.
-            encode = TxtFileEncoding.GetEncoding(templateAbsolutePath, encode);
+            Encoding encode = TxtFileEncoding.GetEncoding(templateAbsolutePath, Encoding.Default);
            
             // The whole file is read into memory first, so the template is not held open while the
             // report is built.

@@ -20,10 +20,8 @@ namespace Prisavia.Report
         public static StringBuilder GetSingleMarkString(string sourceFunc, ref string replaceText)
         {
             StringBuilder sb = new StringBuilder();
-            string s = string.Empty;
 
             string outKey = string.Empty;
-            string func = sourceFunc;
 
             Stack<XMLMarkEntry> stack = new Stack<XMLMarkEntry>();
             int startIndex = 0;
@@ -31,9 +29,9 @@ namespace Prisavia.Report
 
             // Uses <= because GetXMLMark advances startIndex past the end, and that is what stops
             // the loop.
-            while (startIndex <= func.Length)
+            while (startIndex <= sourceFunc.Length)
             {
-                XMLMarkEntry xm = GetXMLMark(func, ref startIndex,ref txt);
+                XMLMarkEntry xm = GetXMLMark(sourceFunc, ref startIndex,ref txt);
                 //get xml mark element
                 if (xm != null)
                 {
@@ -74,8 +72,7 @@ namespace Prisavia.Report
                     continue;
                 }
             }
-            System.Collections.Generic.IEnumerable<XMLMarkEntry> rstack = stack.Reverse<XMLMarkEntry>();
-            foreach (XMLMarkEntry xm in rstack)
+            foreach (XMLMarkEntry xm in stack.Reverse())
             {
                 sb.Append(xm.OutText);
             }
@@ -98,8 +95,6 @@ namespace Prisavia.Report
             bool isCharacter = false;
             bool markStart = false;
             bool markEnd = false;
-
-            string otherParm = "";
 
             for (int i = startIndex; i < source.Length; i++, startIndex++)
             {
@@ -211,10 +206,10 @@ namespace Prisavia.Report
             object targetValue = null;
             Type objType = entity.GetType();
             // The lookup ignores case. A missing property gives an empty string, not an error.
-            var prppertyName = objType.GetProperty(prop, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.IgnoreCase);
-            if (prppertyName != null)
+            var property = objType.GetProperty(prop, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.IgnoreCase);
+            if (property != null)
             {
-                targetValue = prppertyName.GetValue(entity, null);
+                targetValue = property.GetValue(entity, null);
             }
             // Concatenating with an empty string turns a null value into "".
             return targetValue + string.Empty;
