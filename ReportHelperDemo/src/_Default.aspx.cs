@@ -32,12 +32,12 @@ namespace ReportHelperDemo
             HttpContext.Current.Response.Charset = "GB2312";
             // The file name is URL-encoded as UTF-8 so the Chinese characters survive inside the
             // header; "inline" lets the browser open it rather than force a save.
-            Response.AddHeader("content-Disposition", "inline;filename=" + System.Web.HttpUtility.UrlEncode("健康报表.doc", System.Text.Encoding.UTF8).ToString());
+            Response.AddHeader("content-Disposition", "inline;filename=" + System.Web.HttpUtility.UrlEncode("健康报表.doc", System.Text.Encoding.UTF8));
             Response.ContentType = "application/msword";
 
             ReportHelper reportHelper = new ReportHelper();
 
-            DateTime datetimet1 = DateTime.Now;
+            DateTime now = DateTime.Now;
 
             //居民编号
             string id001 = "001-1103-22-123456789";
@@ -58,7 +58,7 @@ namespace ReportHelperDemo
             //所长
             string id009 = "高教授";
             //创表时间
-            string id010 = datetimet1.ToShortDateString();
+            string id010 = now.ToShortDateString();
             //户编号即宾馆名
             string id011 = "001";
             //性别
@@ -66,7 +66,7 @@ namespace ReportHelperDemo
             //个人编号
             int id013 = 1;
             //出生日期
-            DateTime id014 = datetimet1;
+            DateTime id014 = now;
             //身份证号
             string id015 = "440102111985234562014";
             //工作单位
