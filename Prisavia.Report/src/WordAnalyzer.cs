@@ -562,14 +562,12 @@ namespace Prisavia.Report
         }
         private static string[] GetIIFExpression(string source, ref string comparerOperater)
         {
-            string[] exprs;
             // The checks run from longest to shortest, so "<=" is not taken as "<". A single "="
             // counts as equality.
             if (source.Contains("!=") || source.Contains("<>"))
             {
-                exprs = source.Split(new string[] { "!=", "<>" }, StringSplitOptions.RemoveEmptyEntries);
                 comparerOperater = "!=";
-                return exprs;
+                return source.Split(new string[] { "!=", "<>" }, StringSplitOptions.RemoveEmptyEntries);
             }
             else if (source.Contains(">="))
             {
@@ -583,9 +581,8 @@ namespace Prisavia.Report
             }
             else if (source.Contains("==") || source.Contains("="))
             {
-                exprs = source.Split(new string[] { "==", "=" }, StringSplitOptions.RemoveEmptyEntries);
                 comparerOperater = "==";
-                return exprs;
+                return source.Split(new string[] { "==", "=" }, StringSplitOptions.RemoveEmptyEntries);
             }
             else if (source.Contains("<"))
             {
